@@ -95,7 +95,8 @@ public static class Program {
 		foreach (GameObject go in Engine.Live) {
 			Text text = go.GetComponent<Text> ();
 			string off = string.Join (", ", go.GetComponents<Behaviour> ().Where (b => !b.enabled).Select (b => b.GetType ().Name));
-			Console.WriteLine ("  " + go.name + " [" + go.tag + "] " + (Vector2)go.transform.position
+			float angle = go.transform.eulerAngles.z;
+			Console.WriteLine ("  " + go.name + " [" + go.tag + "] " + (Vector2)go.transform.position + (angle != 0 ? " turned " + angle.ToString ("0.0") : "")
 				+ (text != null ? " \"" + text.text + "\"" : "") + (off != "" ? " off: " + off : ""));
 		}
 	}

@@ -53,7 +53,7 @@ namespace UnityEngine {
 			}
 			Pointer ();
 			foreach (MonoBehaviour mb in Scripts ()) {
-				if (mb.started && mb.enabled && mb.gameObject.live) {
+				if (mb.started && mb.enabled) {
 					Send (mb, "Update");
 				}
 			}
@@ -368,6 +368,8 @@ namespace UnityEngine {
 		public void Translate (Vector3 translation) {
 			position += Turn (translation, worldAngle);
 		}
+
+		public Vector3 eulerAngles { get { return new Vector3 (0, 0, (worldAngle % 360 + 360) % 360); } }
 
 		public void Rotate (float x, float y, float z) {
 			angle += z;

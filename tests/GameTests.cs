@@ -50,6 +50,7 @@ public class GameTests {
 	}
 
 	static Vector3 Pos (string name) { return GameObject.Find (name).transform.position; }
+	static float Turned (string name) { return GameObject.Find (name).transform.eulerAngles.z; }
 	static Text Label (string name) { return GameObject.Find (name).GetComponentInChildren<Text> (); }
 	static bool On<T> (string name) where T : Behaviour { return GameObject.Find (name).GetComponent<T> ().enabled; }
 	static int Pref (string key) { return PlayerPrefs.GetInt (key); }
@@ -137,16 +138,18 @@ public class GameTests {
 
 	[Fact]
 	public void ChooseGameMode_NoobModeHalvesTheEnemiesSpeed () {
-		float[] moved = new float[2];
+		float[] moved = new float[2], turned = new float[2];
 		for (int noob = 0; noob < 2; noob++) {
 			Start (("system-configured", 1));
 			Run ("click ConfigMenu\nwait 2\nclick toggleNoob\nwait 1\nclick SetNoobMode " + noob + "\nwait 2\nclick Jogar\nwait 2");
 			Assert.Equal (noob == 1, GameObject.Find ("EnemySpin").GetComponent<Animator> ().GetBool ("noobMode"));
-			float x = Pos ("EnemyLinear").x;
+			float x = Pos ("EnemyLinear").x, angle = Turned ("EnemySpin");
 			Run ("wait 60");
 			moved[noob] = Pos ("EnemyLinear").x - x;
+			turned[noob] = Turned ("EnemySpin") - angle;
 		}
 		Assert.Equal (moved[0] / 2, moved[1], 3);
+		Assert.Equal (new[] { 90f, 45f }, turned.Select (t => (float)Math.Round (t, 2)));
 	}
 
 	[Fact]
