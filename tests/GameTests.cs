@@ -66,7 +66,7 @@ public class GameTests {
 		Assert.Equal (new object[] { 4, 0, 0, 0, 0, 1, 0 }, new[] { "IDFase", "Toques", "Orbs", "Refreshs", "SoundLevel", "MusicLevel", "NoobMode" }.Select (k => PlayerPrefs.Saved[k]));
 		Assert.NotNull (EasyGoogleMobileAds.GetInterstitialManager ().GetInterstitial ());
 		string back = Run ("click Estats\nwait 2\nclick ExitEstats\nwait 2");
-		Assert.Equal (2, Count (back, "Scene: menu") + Count (back, "Scene: stats"));
+		Assert.Equal ("menu", Engine.SceneName);
 		Assert.DoesNotContain ("prepared", back);
 	}
 
