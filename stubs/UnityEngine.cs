@@ -30,9 +30,7 @@ namespace UnityEngine {
 
 		/// <summary>Takes a built object out of the scene, as a prefab that only Instantiate copies.</summary>
 		public static void Prefab (GameObject go) {
-			foreach (Transform t in go.transform.Tree ()) {
-				objects.Remove (t.gameObject);
-			}
+			Remove (go);
 		}
 
 		/// <summary>Runs one frame of 1/60 s. What was asked between frames is done first, as at the end of a frame.</summary>
