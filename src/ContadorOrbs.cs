@@ -73,7 +73,7 @@ public class ContadorOrbs : MonoBehaviour
 
         foreach(Vector2 PosicaoOrb in PosOrbs)
         {
-            Instantiate(Orb, PosicaoOrb, new Quaternion(0 ,0 ,0, 0));
+            Instantiate(Orb, PosicaoOrb, Quaternion.identity);
         }
 
 

@@ -141,7 +141,9 @@ public class GUIControl : MonoBehaviour {
 			InterfaceCanvas.enabled = true;
 			MenuCanvas.enabled = false;
 			MenuFimCanvas.enabled = false;
-			analogControllerCanvas.enabled = true;
+			if ( (PrefController == "analog-left") || (PrefController == "analog-right") ) {
+				analogControllerCanvas.enabled = true;
+			}
 		}
 	}
 
@@ -169,8 +171,11 @@ public class GUIControl : MonoBehaviour {
 		Time.timeScale = 1;
 		Finish = GameObject.FindGameObjectsWithTag("Finish")[0];
 		ControleFinish cf = Finish.GetComponent<ControleFinish> ();
-		// Stores the next id so Jogar on the main menu starts from that level.
-		PlayerPrefs.SetInt ("IDFase", cf.ProximaFase);
+		// Stores the next id so Jogar on the main menu starts from that level; after the last level
+		// (ProximaFase 0) the saved id stays on it.
+		if (cf.ProximaFase != 0) {
+			PlayerPrefs.SetInt ("IDFase", cf.ProximaFase);
+		}
 		ProximaFase ();
 	}
 

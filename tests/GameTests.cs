@@ -263,6 +263,9 @@ public class GameTests {
 		Level ("touch-zone", ("IDFase", 15));
 		Run (ThreeStars + "\nclick ProximaFase\nwait 2");
 		Assert.Equal ("menu", Engine.SceneName);
+		Level ("touch-zone", ("IDFase", 15));
+		Run (ThreeStars + "\nclick SalvaFase\nwait 2\nclick Jogar\nwait 2");
+		Assert.Equal ("n15", Engine.SceneName);
 	}
 
 	[Fact]
