@@ -16,7 +16,7 @@ public class ContadorOrbs : MonoBehaviour
     {
         // Throws if no object is tagged "InfoOrbs".
         GameObject InfoOrbsOBJ = GameObject.FindGameObjectsWithTag("InfoOrbs")[0];
-        InfoOrbs = (Text)InfoOrbsOBJ.GetComponent<Text>();
+        InfoOrbs = InfoOrbsOBJ.GetComponent<Text>();
         // Counted once at start, so only orbs present when the scene loads make up the total.
         TotalOrbs = GameObject.FindGameObjectsWithTag("Orb").Length;
         InfoOrbs.text = "0/" + TotalOrbs.ToString();

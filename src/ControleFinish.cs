@@ -37,7 +37,6 @@ public class ControleFinish : MonoBehaviour {
         // ContadorOrbs must sit on the MainCamera object.
         InfOrbs = CameraCena.GetComponent<ContadorOrbs>();
         int OrbAtivo = InfOrbs.OrbsAtivos;
-        int TotalOrb = InfOrbs.TotalOrbs;
 
         // Switches to SprtVD once at least UmaEstrela orbs (default 1) are collected, and back if
         // the count drops below.

@@ -261,7 +261,6 @@ public class PlayerController : MonoBehaviour {
 
 			InfOrbs = CameraCena.GetComponent <ContadorOrbs> ();
 			int OrbsAt = InfOrbs.OrbsAtivos;
-			int OrbsT = InfOrbs.TotalOrbs;
 			ControleFinish CF = coll.GetComponent<ControleFinish> ();
 			// The exit only completes the level once the one-star orb threshold is met. Otherwise
 			// touching it does nothing.

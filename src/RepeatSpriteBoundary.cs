@@ -35,7 +35,7 @@ public class RepeatSpriteBoundary : MonoBehaviour
 		{
 			for(var i = 0; i * size.x < gameWidth; i++)
 			{
-				GameObject blDuplicate = (GameObject)Instantiate(backup);
+				GameObject blDuplicate = Instantiate(backup);
 				// Tiles are stepped left and down from the top-right pivot, so they fill the area
 				// below and to the left of it.
 				blDuplicate.transform.position = transform.position - new Vector3(size.x * i, size.y * j, 0);
