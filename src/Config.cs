@@ -28,13 +28,13 @@ public class Config : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("MusicLevel") == 1)
         {
-            Text TextSound = btnMusic.GetComponentInChildren<Text>();
-            TextSound.text = "MUSIC: YES";
+            Text TextMusic = btnMusic.GetComponentInChildren<Text>();
+            TextMusic.text = "MUSIC: YES";
         }
         else
         {
-            Text TextSound = btnMusic.GetComponentInChildren<Text>();
-            TextSound.text = "MUSIC: NO";
+            Text TextMusic = btnMusic.GetComponentInChildren<Text>();
+            TextMusic.text = "MUSIC: NO";
         }
 
     }

@@ -136,10 +136,10 @@ public class PlayerController : MonoBehaviour {
 				int screenW = Screen.width;
 				int screenH = Screen.height;
 
-				bool treat1 = false;
-				bool treat2 = false;
-				bool treat3 = false;
-				bool treat4 = false;
+				bool touchRight = false;
+				bool touchLeft = false;
+				bool touchUp = false;
+				bool touchDown = false;
 
 				if (Input.touchCount > 0) {
 					Touch[] touches = Input.touches;
@@ -150,32 +150,32 @@ public class PlayerController : MonoBehaviour {
 					for (int i = 0; i < Input.touchCount; ++i) {
 						//Verifica se esta dentro de uma zona
 						if (VerificaPos (new Vector2(0, screenH), screenW, screenH*0.30f, touches[i].position)) {
-							treat3 = true;
+							touchUp = true;
 						}
 						if (VerificaPos (new Vector2(0, screenH*0.30f), screenW, screenH*0.30f, touches[i].position)) {
-							treat4 = true;
+							touchDown = true;
 						}
 						if (VerificaPos (new Vector2 (screenW/2, screenH-screenH*0.30f), screenW / 2, screenH * 0.40f, touches[i].position)) {
-							treat1 = true;
+							touchRight = true;
 						}
 						if (VerificaPos (new Vector2(0, screenH-screenH*0.30f), screenW/2, screenH*0.40f, touches[i].position)) {
-							treat2 = true;
+							touchLeft = true;
 						}
 					}
 				}
 
 				// Checks run in order, so when both horizontal zones are touched the later one
 				// wins: left beats right and down beats up.
-				if (treat1) {
+				if (touchRight) {
 					Horizontal = 1;
 				}
-				if (treat2) {
+				if (touchLeft) {
 					Horizontal = -1;
 				}
-				if (treat3) {
+				if (touchUp) {
 					Vertical = 1;
 				}
-				if (treat4) {
+				if (touchDown) {
 					Vertical = -1;
 				}
 

@@ -8,7 +8,7 @@ public class RepeatSpriteBoundary : MonoBehaviour
 	SpriteRenderer sprite;
 	void Awake()
 	{
-		var spriteSize = transform.localScale.y;
+		var gameHeight = transform.localScale.y;
 		var gameWidth = transform.localScale.x;
 		sprite = GetComponent<SpriteRenderer>();
 		var alignment = SpritePivotAlignment.GetSpriteAlignment(gameObject);
@@ -30,8 +30,8 @@ public class RepeatSpriteBoundary : MonoBehaviour
 		// Covers 20% more than the scaled area. For example, localScale.x 10 becomes 12, and with
 		// a tile width of 1 that makes 12 columns.
 		gameWidth += gameWidth / 5;
-		spriteSize +=  spriteSize / 5;
-		for(var j = 0; j * size.y < spriteSize; j++)
+		gameHeight +=  gameHeight / 5;
+		for(var j = 0; j * size.y < gameHeight; j++)
 		{
 			for(var i = 0; i * size.x < gameWidth; i++)
 			{

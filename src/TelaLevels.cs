@@ -36,22 +36,22 @@ public class TelaLevels : MonoBehaviour {
 					LevelManager.Load ("n" + Lv);
 				});
 
-				Image b1 = LEVEL.GetComponentsInChildren<Image> () [4];
-				Image b2 = LEVEL.GetComponentsInChildren<Image> () [5];
-				Image b3 = LEVEL.GetComponentsInChildren<Image> () [6];
+				Image star1 = LEVEL.GetComponentsInChildren<Image> () [4];
+				Image star2 = LEVEL.GetComponentsInChildren<Image> () [5];
+				Image star3 = LEVEL.GetComponentsInChildren<Image> () [6];
 
 				int starLv = 0;
 				if (PlayerPrefs.HasKey ("StarScore_" + Lv)) {
 					starLv = PlayerPrefs.GetInt ("StarScore_" + Lv);
 				}
 				if (starLv > 0) {
-					b1.enabled = true;
+					star1.enabled = true;
 				}
 				if (starLv > 1) {
-					b2.enabled = true;
+					star2.enabled = true;
 				}
 				if (starLv > 2) {
-					b3.enabled = true;
+					star3.enabled = true;
 				}
 				Locked.enabled = false;
 			} else {
