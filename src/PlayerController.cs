@@ -86,9 +86,9 @@ public class PlayerController : MonoBehaviour {
 			AJS = GameObject.FindGameObjectWithTag ("AnalogController").transform.GetChild (0).GetComponent<AnalogVirtualJoystick> ();
 			bgImage = GameObject.FindGameObjectWithTag ("AnalogController").transform.GetChild (0).GetComponent<Image> ();
 			if (PrefController == "analog-left") {
-				bgImage.rectTransform.anchorMin = new Vector2(0,0);
-				bgImage.rectTransform.anchorMax = new Vector2(0,0);
-				bgImage.rectTransform.pivot = new Vector2(0,0);
+				bgImage.rectTransform.anchorMin = Vector2.zero;
+				bgImage.rectTransform.anchorMax = Vector2.zero;
+				bgImage.rectTransform.pivot = Vector2.zero;
 				bgImage.rectTransform.position = new Vector3(30,30);
 			}
 		} else if (PrefController == "touch-zone") {

@@ -20,7 +20,7 @@ public class RepeatSpriteBoundary : MonoBehaviour
 		// This is the sprite's size in world units before this object's scale, used as the step
 		// between tiles.
 		Vector2 size = new Vector2(sprite.bounds.size.x/transform.localScale.x,sprite.bounds.size.y/transform.localScale.y);
-		Vector3 scale = new Vector3(1,1,1);
+		Vector3 scale = Vector3.one;
 		
 		GameObject backup = new GameObject();
 		SpriteRenderer bRend = backup.AddComponent<SpriteRenderer>();
