@@ -121,7 +121,7 @@ public class PlayerController : MonoBehaviour {
 			if (PrefController == "analog-float") {
 				// The stick's y is inverted before use, so positive stick y moves the player down
 				// in local space.
-				Vector2 direction = VRJ.GetComponent<VirtualJoystick>().movement;
+				Vector2 direction = VRJ.movement;
 				if (direction != Vector2.zero) {
 					direction = new Vector2 (direction.x, -direction.y);
 					Player.transform.Translate (direction * VelocidadePlayer * Time.deltaTime);
